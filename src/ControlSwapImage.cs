@@ -1,0 +1,53 @@
+using UnityEngine;
+using UnityEngine.UI;
+using LannoDor;
+
+[RequireComponent(typeof(Image))]
+public class ControlSwapImage : MonoBehaviour
+{
+	public Sprite ControllerIcon;
+	public Sprite PS4ControllerIcon;
+	public Sprite KeyboardIcon;
+	public Sprite MouseControlsIcon;
+
+	//Cache the image that is applied to
+	private Image i;
+
+	void OnEnable()
+	{
+		if (i == null)
+		{
+			i = GetComponent<Image>();
+		}
+		SwapInput(InputData.ControlsType);
+	}
+
+	void Awake()
+	{
+		i = GetComponent<Image>();
+		Game_InputManager._ControlSwapEvent.AddListener(SwapInput);
+	}
+
+	/// <summary>
+	/// Swaps the input icons depending on what device the user is using
+	/// </summary>
+	/// <param name="type">The type of device the user is using</param>
+	public void SwapInput(InputData.ControlType type)
+	{
+		if (type == InputData.ControlType.Controller)
+		{
+			if (ControllerIcon != null && ControlsManager.Get.curControllerInput == ControlsManager.ControllerInput.Xbox)
+			{
+				i.sprite = ControllerIcon;
+			}
+			else if (PS4ControllerIcon != null && ControlsManager.Get.curControllerInput == ControlsManager.ControllerInput.PS4)
+			{
+				i.sprite = PS4ControllerIcon;
+			}
+		}
+		else
+		{
+			i.sprite = MouseControlsIcon;
+		}
+	}
+}
