@@ -139,6 +139,7 @@ namespace LannoDor
                 }
                 _ControlSwapEvent.Invoke(ControlsType);
             }
+            controllerTypeLastFrame = controller.type;
         }
 
         void Update()

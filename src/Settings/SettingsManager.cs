@@ -45,6 +45,8 @@ namespace Settings
         void Awake()
         {
             instance = this;
+            SetInitialGameplaySettings();
+            SetInitialSoundSettings();
         }
 
         private void SetInitialGameplaySettings()
