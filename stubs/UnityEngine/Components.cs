@@ -17,7 +17,7 @@ namespace UnityEngine
     {
         Material instance;
         // An instance of its own for each renderer.
-        public Material material { get { return instance ?? (instance = new Material()); } set { instance = value; } }
+        public Material material { get { return instance ?? (instance = new Material()); } }
     }
 
     public class Sprite : Object { }
@@ -31,7 +31,7 @@ namespace UnityEngine
         public void Render(RenderTexture source, RenderTexture destination) { gameObject.Send("OnRenderImage", source, destination); }
     }
 
-    public enum FilterMode { Point, Bilinear, Trilinear }
+    public enum FilterMode { Point, Bilinear }
 
     public class RenderTexture : Object
     {
