@@ -28,6 +28,11 @@ public class ControlSwapImage : MonoBehaviour
 		Game_InputManager._ControlSwapEvent.AddListener(SwapInput);
 	}
 
+	void OnDestroy()
+	{
+		Game_InputManager._ControlSwapEvent.RemoveListener(SwapInput);
+	}
+
 	/// <summary>
 	/// Swaps the input icons depending on what device the user is using
 	/// </summary>

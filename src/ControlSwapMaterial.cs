@@ -25,6 +25,11 @@ public class ControlSwapMaterial : MonoBehaviour
 		Game_InputManager._ControlSwapEvent.AddListener(SwapInput);
 	}
 
+	void OnDestroy()
+	{
+		Game_InputManager._ControlSwapEvent.RemoveListener(SwapInput);
+	}
+
 	public void SwapInput(InputData.ControlType type)
 	{
 		if (type == InputData.ControlType.Controller)

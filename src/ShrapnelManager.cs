@@ -77,6 +77,7 @@ public class ShrapnelManager : MonoBehaviour
                 else
                 Destroy(curBit.piece.gameObject);
                 curBit.piece = null;
+                continue;
             }
             else
             {

@@ -41,6 +41,12 @@ public class InputTests
         prompt.SetActive(true);
         Assert.Same(image.PS4ControllerIcon, shown.sprite);
         Assert.Same(material.PS4ControllerMat, projected.material);
+
+        Object.Destroy(prompt);
+        Device(0).SetLastActiveController(ControllerType.Keyboard);
+        Engine.Frame();
+        Assert.Same(image.PS4ControllerIcon, shown.sprite);
+        Assert.Same(material.PS4ControllerMat, projected.material);
     }
 
     [Fact]

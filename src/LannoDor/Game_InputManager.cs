@@ -75,6 +75,11 @@ namespace LannoDor
             SceneManager.sceneLoaded += SceneLoaded;
         }
 
+        void OnDestroy()
+        {
+            SceneManager.sceneLoaded -= SceneLoaded;
+        }
+
         void SceneLoaded(Scene arg0, LoadSceneMode arg1)
         {
             controllerTypeLastFrame = ControllerType.Custom;
