@@ -52,9 +52,9 @@ namespace Settings
         private void SetInitialGameplaySettings()
         {
             // Enemy Healthbar
-            int gripes = PlayerPrefs.GetInt("EnemyHealthBars", 1);
+            int savedValue = PlayerPrefs.GetInt("EnemyHealthBars", 1);
 
-            if (gripes == 1)
+            if (savedValue == 1)
             {
                 SetEnemyHealthBars(true);
             }
@@ -64,9 +64,9 @@ namespace Settings
             }
 
             //damage popup
-            gripes = PlayerPrefs.GetInt("DamagePopups", 1);
+            savedValue = PlayerPrefs.GetInt("DamagePopups", 1);
 
-            if (gripes == 1)
+            if (savedValue == 1)
             {
                 SetDamagePopups(true);
             }
@@ -76,9 +76,9 @@ namespace Settings
             }
 
             // Controller Rumble
-            gripes = PlayerPrefs.GetInt("ControllerRumble", 1);
+            savedValue = PlayerPrefs.GetInt("ControllerRumble", 1);
 
-            if (gripes == 1)
+            if (savedValue == 1)
             {
                 SetControllerRumble(true);
             }
@@ -88,9 +88,9 @@ namespace Settings
             }
 
             // Tutorial
-            gripes = PlayerPrefs.GetInt("StartTutorial", 1);
+            savedValue = PlayerPrefs.GetInt("StartTutorial", 1);
 
-            if (gripes == 1)
+            if (savedValue == 1)
             {
                  SetTutorial(true);
             }
@@ -161,47 +161,47 @@ namespace Settings
         private void SetInitialSoundSettings()
         {
             // All
-            int gripes = PlayerPrefs.GetInt("AllSounds", 0);
+            int savedValue = PlayerPrefs.GetInt("AllSounds", 0);
 
-            if (gripes == 1)
+            if (savedValue == 1)
             {
                 SetAll(true);
             }
 
             // Music
-            gripes = PlayerPrefs.GetInt("Music", 0);
+            savedValue = PlayerPrefs.GetInt("Music", 0);
 
-            if (gripes == 1)
+            if (savedValue == 1)
             {
                 SetMusic(true);
             }
 
-            gripes = PlayerPrefs.GetInt("MusicVolume", 100);
+            savedValue = PlayerPrefs.GetInt("MusicVolume", 100);
 
-            SetMusicVolume(gripes);
+            SetMusicVolume(savedValue);
             // SFX
-            gripes = PlayerPrefs.GetInt("SFX", 0);
+            savedValue = PlayerPrefs.GetInt("SFX", 0);
 
-            if (gripes == 1)
+            if (savedValue == 1)
             {
                 SetSFX(true);
             }
 
-            gripes = PlayerPrefs.GetInt("SFXVolume", 100);
+            savedValue = PlayerPrefs.GetInt("SFXVolume", 100);
 
-            SetSFXVolume(gripes);
+            SetSFXVolume(savedValue);
 
             // Weather
-            gripes = PlayerPrefs.GetInt("Weather", 0);
+            savedValue = PlayerPrefs.GetInt("Weather", 0);
 
-            if (gripes == 1)
+            if (savedValue == 1)
             {
                 SetWeather(true);
             }
 
-            gripes = PlayerPrefs.GetInt("WeatherVolume", 100);
+            savedValue = PlayerPrefs.GetInt("WeatherVolume", 100);
 
-            SetWeatherVolume(gripes);
+            SetWeatherVolume(savedValue);
         }
 
         public void SetAll(bool on)
