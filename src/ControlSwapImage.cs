@@ -11,20 +11,20 @@ public class ControlSwapImage : MonoBehaviour
 	public Sprite MouseControlsIcon;
 
 	//Cache the image that is applied to
-	private Image i;
+	private Image image;
 
 	void OnEnable()
 	{
-		if (i == null)
+		if (image == null)
 		{
-			i = GetComponent<Image>();
+			image = GetComponent<Image>();
 		}
 		SwapInput(InputData.ControlsType);
 	}
 
 	void Awake()
 	{
-		i = GetComponent<Image>();
+		image = GetComponent<Image>();
 		Game_InputManager._ControlSwapEvent.AddListener(SwapInput);
 	}
 
@@ -43,16 +43,16 @@ public class ControlSwapImage : MonoBehaviour
 		{
 			if (ControllerIcon != null && ControlsManager.Get.curControllerInput == ControlsManager.ControllerInput.Xbox)
 			{
-				i.sprite = ControllerIcon;
+				image.sprite = ControllerIcon;
 			}
 			else if (PS4ControllerIcon != null && ControlsManager.Get.curControllerInput == ControlsManager.ControllerInput.PS4)
 			{
-				i.sprite = PS4ControllerIcon;
+				image.sprite = PS4ControllerIcon;
 			}
 		}
 		else
 		{
-			i.sprite = MouseControlsIcon;
+			image.sprite = MouseControlsIcon;
 		}
 	}
 }

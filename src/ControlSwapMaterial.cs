@@ -8,20 +8,20 @@ public class ControlSwapMaterial : MonoBehaviour
 	public Material PS4ControllerMat;
 	public Material MouseControlsMat;
 
-	private Projector i;
+	private Projector projector;
 
 	void OnEnable()
 	{
-		if (i == null)
+		if (projector == null)
 		{
-			i = GetComponent<Projector>();
+			projector = GetComponent<Projector>();
 		}
 		SwapInput(InputData.ControlsType);
 	}
 
 	void Awake()
 	{
-		i = GetComponent<Projector>();
+		projector = GetComponent<Projector>();
 		Game_InputManager._ControlSwapEvent.AddListener(SwapInput);
 	}
 
@@ -36,16 +36,16 @@ public class ControlSwapMaterial : MonoBehaviour
 		{
 			if (ControllerMat != null && ControlsManager.Get.curControllerInput == ControlsManager.ControllerInput.Xbox)
 			{
-				i.material = ControllerMat;
+				projector.material = ControllerMat;
 			}
 			else if (PS4ControllerMat != null && ControlsManager.Get.curControllerInput == ControlsManager.ControllerInput.PS4)
 			{
-				i.material = PS4ControllerMat;
+				projector.material = PS4ControllerMat;
 			}
 		}
 		else
 		{
-			i.material = MouseControlsMat;
+			projector.material = MouseControlsMat;
 		}
 	}
 }
