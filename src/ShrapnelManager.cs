@@ -7,8 +7,7 @@ public class ShrapnelManager : MonoBehaviour
 {
     [SerializeField]
     private int maxShrapnel;
-    private int currentShrapnel
-;
+    private int currentShrapnel;
     private struct ShrapnelBit
     {
         public Transform piece;

@@ -85,8 +85,8 @@ namespace ArmorColors {
         /// Color is derived from Hexcode only here, so later edits to Hexcode leave Color
         /// unchanged. Hexcode takes HTML form such as "#RRGGBB" or a named colour.
         /// </summary>
-        public ArmorColor(ColorsToSet nm, string hex) {
-            Name = nm;
+        public ArmorColor(ColorsToSet name, string hex) {
+            Name = name;
             Hexcode = hex;
             ColorUtility.TryParseHtmlString(Hexcode, out Color);
         }
