@@ -25,9 +25,6 @@ namespace Rewired {
             platform = Platform.Unknown;
             webplayerPlatform = WebplayerPlatform.Unknown;
             isEditor = false;
-            
-            string deviceName = SystemInfo.deviceName ?? string.Empty;
-            string deviceModel = SystemInfo.deviceModel ?? string.Empty;
 
             platform = Platform.Windows;
         }

@@ -91,12 +91,6 @@ namespace UnityEngine
         }
     }
 
-    public static class SystemInfo
-    {
-        public static string deviceName { get { return Environment.MachineName; } }
-        public static string deviceModel { get { return Environment.OSVersion.ToString(); } }
-    }
-
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
