@@ -80,7 +80,7 @@ namespace LannoDor
             SceneManager.sceneLoaded -= SceneLoaded;
         }
 
-        void SceneLoaded(Scene arg0, LoadSceneMode arg1)
+        void SceneLoaded(Scene scene, LoadSceneMode mode)
         {
             controllerTypeLastFrame = ControllerType.Custom;
         }
